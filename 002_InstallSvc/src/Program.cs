@@ -1,0 +1,82 @@
+using System;
+using System.Diagnostics;
+
+namespace InstallSvc
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            // The service must be created before it can be started, so the create call runs first
+            // and the start call second.
+            CreateService(false);
+            CreateService(true);
+        }
+
+        public static void CreateService(bool bStart)
+        {
+            string strLogPath = string.Empty;
+            try
+            {
+                string strArguments = "";
+                string uriString = System.Reflection.Assembly.GetExecutingAssembly().CodeBase;
+                strLogPath = System.IO.Path.GetDirectoryName(uriString);
+                strLogPath = strLogPath + "\\";
+                // CodeBase is a URI; after GetDirectoryName it starts with "file:\", which is
+                // stripped to leave a plain path used for both binPath and the log.
+                strLogPath = strLogPath.Replace(@"file:\", "");
+                if (!bStart)
+                {
+                    // sc.exe needs a space after each "name=" and none before it, so "binPath= ",
+                    // "start= " and the others must keep that shape; the path is quoted so a
+                    // folder with spaces stays one argument.
+                    strArguments = "create plinksvc" + @" binPath= " + "\"" + strLogPath + @"plinksvc.exe -service" + "\"" + " start= auto depend= \"rpcss\" DisplayName= \"Talrotro Pricelink IO Service\"";
+                }
+                else
+                {
+                    strArguments = "start plinksvc";
+                }
+
+
+                Process svc_process = new Process();
+                svc_process.StartInfo.FileName = "sc.exe";
+                svc_process.StartInfo.Arguments = strArguments;
+                svc_process.StartInfo.RedirectStandardOutput = true;
+                svc_process.StartInfo.RedirectStandardError = true ;
+                // update the process variable not to use command prompt box.
+                svc_process.StartInfo.UseShellExecute = false;
+                svc_process.StartInfo.CreateNoWindow = true ;
+                
+                svc_process.StartInfo.ErrorDialog = true;
+                svc_process.Start();
+                svc_process.WaitForExit();
+                string strError = string.Empty;
+
+                // Only standard error is read; text sc.exe writes to standard output does not
+                // reach the log.
+                strError = svc_process.StandardError.ReadToEnd();
+
+                svc_process.WaitForExit();
+
+                if (strError != string.Empty)
+                {
+                    System.IO.StreamWriter file1 = new System.IO.StreamWriter(strLogPath + "Installsvc.txt", true);
+                    file1.Write(DateTime.Now);
+                    file1.Write("Service Install error--" + strError + "\n");
+                    file1.Close();
+                    return;
+                }
+
+            }
+            catch (Exception ex)
+            {
+                // strLogPath stays empty if the failure happens before it is set, so the log then
+                // lands in the working directory.
+                System.IO.StreamWriter file1 = new System.IO.StreamWriter(strLogPath + "Installsvc.txt", true);
+                file1.Write(DateTime.Now);
+                file1.Write("Service Install error--" + ex.Message + "--" + ex.StackTrace + "--" + ex.Source + "\n");
+                file1.Close();
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace plpkt14.UndoRedo
+{
+	public interface IRedo
+	{
+		bool Redo();
+	}
+}

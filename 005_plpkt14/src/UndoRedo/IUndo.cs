@@ -1,0 +1,7 @@
+namespace plpkt14.UndoRedo
+{
+	public interface IUndo
+	{
+		bool Undo();
+	}
+}

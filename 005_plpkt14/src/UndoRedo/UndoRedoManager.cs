@@ -1,0 +1,9 @@
+namespace plpkt14.UndoRedo
+{
+	public class UndoRedoManager
+	{
+		public UndoRedoManager()
+		{
+		}
+	}
+}
