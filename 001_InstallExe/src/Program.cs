@@ -23,9 +23,10 @@ namespace InstallExe
             
                 string path = Assembly.GetExecutingAssembly().CodeBase;
                 string libCodePath = Path.GetDirectoryName(path);
-                // CodeBase is a file URI. After GetDirectoryName the scheme is left as "file:\" at
-                // the front, and removing it leaves a plain directory path.
-                libCodePath = libCodePath.Replace("file:\\", "");
+                // CodeBase is a file URI. After GetDirectoryName the scheme is left at the front,
+                // as "file:\" on Windows and "file:" under Mono; removing "file:" and then a
+                // leading backslash leaves a plain directory path.
+                libCodePath = libCodePath.Replace("file:", "").TrimStart('\\');
                 libCodePath += "\\";
                 string strKey = "\\Excel\\";
                 // The log file sits beside the executable and is overwritten on each run, since
@@ -115,7 +116,7 @@ namespace InstallExe
 
                 string path = Assembly.GetExecutingAssembly().CodeBase;
                 string libCodePath = Path.GetDirectoryName(path);
-                libCodePath = libCodePath.Replace("file:\\", "");
+                libCodePath = libCodePath.Replace("file:", "").TrimStart('\\');
                 string filePath = libCodePath;
                 int iCnt = 0;
                 try

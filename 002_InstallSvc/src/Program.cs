@@ -22,9 +22,10 @@ namespace InstallSvc
                 string uriString = System.Reflection.Assembly.GetExecutingAssembly().CodeBase;
                 strLogPath = System.IO.Path.GetDirectoryName(uriString);
                 strLogPath = strLogPath + "\\";
-                // CodeBase is a URI; after GetDirectoryName it starts with "file:\", which is
-                // stripped to leave a plain path used for both binPath and the log.
-                strLogPath = strLogPath.Replace(@"file:\", "");
+                // CodeBase is a URI; after GetDirectoryName it starts with "file:\" on Windows and
+                // "file:" under Mono, which is stripped to leave a plain path used for both
+                // binPath and the log.
+                strLogPath = strLogPath.Replace("file:", "").TrimStart('\\');
                 if (!bStart)
                 {
                     // sc.exe needs a space after each "name=" and none before it, so "binPath= ",

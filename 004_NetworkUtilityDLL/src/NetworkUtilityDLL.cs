@@ -18,13 +18,13 @@ namespace NetworkUtilityDLL
         /// </summary>
         public bool status;
 
-        public System.Type type;
+        public Type type;
 
         /// <summary>
         /// Initializes the members in the event argument.
         /// </summary>
         /// <param name="strOutput">The output buffer received.</param>
-        public CStatusInfoEventArgs(string strOutput, bool status, System.Type type)
+        public CStatusInfoEventArgs(string strOutput, bool status, Type type)
         {
             this.strOutput = strOutput;
             this.status = status;

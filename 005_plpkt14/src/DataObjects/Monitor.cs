@@ -62,7 +62,7 @@ namespace plpkt14.DataObjects
 
 		void SetPageSize(int pageSize, bool flagAsDirty)
 		{
-			if (pageSize <= 0 && pageSize > 40)
+			if (pageSize <= 0 || pageSize > 40)
 			{
 				throw new ArgumentException("PageSize can only be in the series [1, 40]", "PageSize");
 			}

@@ -13,6 +13,7 @@ namespace plpkt14.UI
 
 		protected override void WndProc(ref Message m)
 		{
+			base.WndProc(ref m);
 		}
 	}
 }
