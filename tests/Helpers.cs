@@ -75,3 +75,66 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    /// <summary>
+    /// Drives the modal forms a menu opens: each step runs on the topmost modal form once it is
+    /// another form than the one the step before ran on, so every step must close or open one.
+    /// </summary>
+    static class Dialogs
+    {
+        public static void Drive(params Action<Form>[] steps)
+        {
+            int next = 0;
+            Form last = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                Form top = null;
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.Modal && form.Visible)
+                    {
+                        top = form;
+                    }
+                }
+                if (next == steps.Length)
+                {
+                    timer.Dispose();
+                }
+                else if (top != null && top != last)
+                {
+                    Action<Form> step = steps[next++];
+                    last = top;
+                    top.BeginInvoke(step, top);
+                }
+            };
+            timer.Start();
+        }
+
+        public static void Answer(Form box, DialogResult result)
+        {
+            box.DialogResult = result;
+        }
+
+        /// <summary>
+        /// The text of a message box, which Mono's message box draws itself.
+        /// </summary>
+        public static string MessageText(Form box)
+        {
+            return Helpers.Field<string>(box, "msgbox_text");
+        }
+
+        public static void Set(Form dialog, string field, string text)
+        {
+            Helpers.Field<Control>(dialog, field).Text = text;
+        }
+
+        public static void ClickOK(Form dialog)
+        {
+            ((Button)dialog.AcceptButton).PerformClick();
+        }
+    }
+}

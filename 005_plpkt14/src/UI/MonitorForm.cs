@@ -99,6 +99,12 @@ namespace plpkt14.UI
 			{
 				components.Dispose();
 			}
+			// A closed window no longer follows its monitor, which lives on in MonitorManager.
+			if( disposing && _monitor != null )
+			{
+				_monitor.Modified -= new ModifiedDelegate(MonitorModified);
+				_monitor.Saved -= new ModifiedDelegate(MonitorSaved);
+			}
 			base.Dispose( disposing );
 		}
 
