@@ -1,8 +1,12 @@
 namespace plpkt14.UI
 {
 	// System
+	using System;
 	using System.Drawing;
 	using System.Windows.Forms;
+
+	// DataObjects
+	using plpkt14.DataObjects;
 
 	/// <summary>
 	/// Lays out the property dialogs: one labelled field a row, then OK and Cancel.
@@ -43,6 +47,29 @@ namespace plpkt14.UI
 			form.MaximizeBox = false;
 			form.MinimizeBox = false;
 			form.StartPosition = FormStartPosition.CenterParent;
+		}
+
+		/// <summary>
+		/// Fills a list with every access type, shown by its display name.
+		/// </summary>
+		public static void AddAccessTypes(ComboBox list)
+		{
+			list.DropDownStyle = ComboBoxStyle.DropDownList;
+			foreach (AccessType at in Enum.GetValues(typeof(AccessType)))
+			{
+				list.Items.Add(new AccessTypeWrapper(at));
+			}
+		}
+
+		public static void SelectAccessType(ComboBox list, AccessType at)
+		{
+			foreach (AccessTypeWrapper wrapper in list.Items)
+			{
+				if (wrapper.AccessType == at)
+				{
+					list.SelectedItem = wrapper;
+				}
+			}
 		}
 	}
 }

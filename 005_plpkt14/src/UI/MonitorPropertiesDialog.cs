@@ -63,11 +63,7 @@ namespace plpkt14.UI
 			this.btnCancel = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 
-			this.cboAccessType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			foreach (AccessType at in Enum.GetValues(typeof(AccessType)))
-			{
-				this.cboAccessType.Items.Add(new AccessTypeWrapper(at));
-			}
+			DialogLayout.AddAccessTypes(this.cboAccessType);
 			this.cboYellowKey.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			foreach (YellowKey yk in Enum.GetValues(typeof(YellowKey)))
 			{
@@ -97,13 +93,7 @@ namespace plpkt14.UI
 
 		private void ShowValues(Monitor monitor)
 		{
-			foreach (AccessTypeWrapper wrapper in cboAccessType.Items)
-			{
-				if (wrapper.AccessType == monitor.AccessType)
-				{
-					cboAccessType.SelectedItem = wrapper;
-				}
-			}
+			DialogLayout.SelectAccessType(cboAccessType, monitor.AccessType);
 			foreach (YellowKeyWrapper wrapper in cboYellowKey.Items)
 			{
 				if (wrapper.YellowKey == monitor.YellowKey)

@@ -1,12 +1,10 @@
 namespace plpkt14.UI
 {
 	// System
-	using System;
 	using System.Windows.Forms;
 
 	// DataObjects
 	using plpkt14.DataObjects;
-	using plpkt14.Utils;
 
 	/// <summary>
 	/// Asks for a new security's fields; OK yields it as Security. SecurityPropertiesDialog uses
@@ -28,12 +26,7 @@ namespace plpkt14.UI
 		public SecurityForm()
 		{
 			InitializeComponent();
-
-			foreach (AccessType at in Enum.GetValues(typeof(AccessType)))
-			{
-				cboBenchmarkAccessType.Items.Add(new AccessTypeWrapper(at));
-			}
-			SelectAccessType(AccessType.CUSIP);
+			DialogLayout.SelectAccessType(cboBenchmarkAccessType, AccessType.CUSIP);
 		}
 
 		public Security Security
@@ -53,7 +46,7 @@ namespace plpkt14.UI
 			this.btnCancel = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 
-			this.cboBenchmarkAccessType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			DialogLayout.AddAccessTypes(this.cboBenchmarkAccessType);
 			DialogLayout.AddRow(this, 0, "Security Id", this.txtId);
 			DialogLayout.AddRow(this, 1, "Short Name", this.txtShortName);
 			DialogLayout.AddRow(this, 2, "Comment", this.txtComment);
@@ -65,17 +58,6 @@ namespace plpkt14.UI
 
 			this.Text = "Add Security";
 			this.ResumeLayout(false);
-		}
-
-		protected void SelectAccessType(AccessType at)
-		{
-			foreach (AccessTypeWrapper wrapper in cboBenchmarkAccessType.Items)
-			{
-				if (wrapper.AccessType == at)
-				{
-					cboBenchmarkAccessType.SelectedItem = wrapper;
-				}
-			}
 		}
 
 		private void btnOK_Click(object sender, System.EventArgs e)

@@ -18,7 +18,7 @@ namespace plpkt14.UI
 			txtShortName.Text = security.ShortName;
 			txtComment.Text = security.Comment;
 			txtBenchmarkId.Text = security.BenchmarkId;
-			SelectAccessType(security.AccessType);
+			DialogLayout.SelectAccessType(cboBenchmarkAccessType, security.AccessType);
 			txtBenchmarkDescription.Text = security.BenchmarkDescription;
 
 			this.Text = "Security Properties";
