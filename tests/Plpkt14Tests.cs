@@ -259,7 +259,7 @@ namespace Tests
 
             monitor.SendChanges();
             Helpers.Raise(list, "OnKeyUp", new KeyEventArgs(Keys.Delete));
-            Assert.Equal(new[] { "1 sec_e1", "3 sec_e3" }, Rows(Tabs(form)[0]));
+            Assert.Equal(new[] { "1 sec_e1", "2 sec_e3" }, Rows(Tabs(form)[0]));
             Assert.Equal(NotSent, form.Text);
         }
 
@@ -274,7 +274,7 @@ namespace Tests
             Assert.True(List(tabs[0]).Items[0].Selected);
 
             Drop(List(tabs[0]).Items[1], tabs[1], -1);
-            Assert.Equal(new[] { "1 sec_d3", "3 sec_d2" }, Rows(tabs[0]));
+            Assert.Equal(new[] { "1 sec_d3", "2 sec_d2" }, Rows(tabs[0]));
             Assert.Equal(new[] { "1 sec_d4", "2 sec_d1" }, Rows(tabs[1]));
 
             ListView unassigned = List(Helpers.Field<SecuritiesControl>(_main, "_securitiesControl"));
@@ -372,12 +372,19 @@ namespace Tests
                 page.Securities.Add(security);
             }
 
-            List<string> lines = new List<string>();
-            foreach (plpkt14.DataObjects.Security security in page.Securities)
+            Func<List<string>> lines = () =>
             {
-                lines.Add(security.Id + security.MonitorLineNumber + ":" + security.MonitorPage.Number);
-            }
-            Assert.Equal(new[] { "c1:1", "a2:1", "e3:1", "b4:1", "d6:1" }, lines);
+                List<string> found = new List<string>();
+                foreach (plpkt14.DataObjects.Security security in page.Securities)
+                {
+                    found.Add(security.Id + security.MonitorLineNumber + ":" + security.MonitorPage.Number);
+                }
+                return found;
+            };
+            Assert.Equal(new[] { "c1:1", "a2:1", "e3:1", "b4:1", "d6:1" }, lines());
+
+            page.Securities.Remove("a");
+            Assert.Equal(new[] { "c1:1", "e2:1", "b3:1", "d5:1" }, lines());
 
             monitor.ClearDirty();
             System.Collections.IEnumerator first = page.Securities.GetEnumerator();

@@ -66,9 +66,20 @@ namespace plpkt14.DataObjects
 			FireModified( security );
 		}
 
+		/// <summary>
+		/// The mirror of Add: every security after the one removed moves up a line.
+		/// </summary>
 		public void Remove( Security security )
 		{
-			_securities.Remove( security );
+			int index = _securities.IndexOf( security );
+			if ( index >= 0 )
+			{
+				_securities.RemoveAt( index );
+				for ( int i = index; i < _securities.Count; i++ )
+				{
+					( (Security)_securities[i] ).MonitorLineNumber--;
+				}
+			}
 			security.Modified -= new ModifiedDelegate( FireModified );
 			FireModified( security );
 		}
