@@ -35,6 +35,7 @@ namespace Tests
         {
             IPriceLinkSessionEvents_SpikeEventHandler spike = delegate { };
             IPriceLinkSessionEvents_ShutdownEventHandler shutdown = delegate { };
+            _session.Spike -= spike;
             _session.Spike += spike;
             _session.Shutdown += shutdown;
             _session.Spike -= spike;

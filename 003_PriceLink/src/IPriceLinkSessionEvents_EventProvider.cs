@@ -63,7 +63,8 @@ namespace PriceLink
         {
             lock(this)
             {
-                for (int _Index = 0; _Index < m_aEventSinkHelpers.Count; _Index++)
+                // With no live subscription the list is null, and there is nothing to remove.
+                for (int _Index = 0; null != m_aEventSinkHelpers && _Index < m_aEventSinkHelpers.Count; _Index++)
                 {
                     IPriceLinkSessionEvents_SinkHelper _SinkHelper = ((IPriceLinkSessionEvents_SinkHelper)(m_aEventSinkHelpers[_Index]));
                     // Delegate equality compares target and method, so a newly built delegate for
@@ -119,7 +120,7 @@ namespace PriceLink
         {
             lock(this)
             {
-                for (int _Index = 0; _Index < m_aEventSinkHelpers.Count; _Index++)
+                for (int _Index = 0; null != m_aEventSinkHelpers && _Index < m_aEventSinkHelpers.Count; _Index++)
                 {
                     IPriceLinkSessionEvents_SinkHelper _SinkHelper = ((IPriceLinkSessionEvents_SinkHelper)(m_aEventSinkHelpers[_Index]));
                     if ((null != _SinkHelper.m_SpikeAutomaticallyDroppedDelegate) && _SinkHelper.m_SpikeAutomaticallyDroppedDelegate.Equals(value))
@@ -157,7 +158,7 @@ namespace PriceLink
         {
             lock(this)
             {
-                for (int _Index = 0; _Index < m_aEventSinkHelpers.Count; _Index++)
+                for (int _Index = 0; null != m_aEventSinkHelpers && _Index < m_aEventSinkHelpers.Count; _Index++)
                 {
                     IPriceLinkSessionEvents_SinkHelper _SinkHelper = ((IPriceLinkSessionEvents_SinkHelper)(m_aEventSinkHelpers[_Index]));
                     if ((null != _SinkHelper.m_AuthenticationFailureDelegate) && _SinkHelper.m_AuthenticationFailureDelegate.Equals(value))
@@ -195,7 +196,7 @@ namespace PriceLink
         {
             lock(this)
             {
-                for (int _Index = 0; _Index < m_aEventSinkHelpers.Count; _Index++)
+                for (int _Index = 0; null != m_aEventSinkHelpers && _Index < m_aEventSinkHelpers.Count; _Index++)
                 {
                     IPriceLinkSessionEvents_SinkHelper _SinkHelper = ((IPriceLinkSessionEvents_SinkHelper)(m_aEventSinkHelpers[_Index]));
                     if ((null != _SinkHelper.m_ConnectionFailureDelegate) && _SinkHelper.m_ConnectionFailureDelegate.Equals(value))
@@ -233,7 +234,7 @@ namespace PriceLink
         {
             lock(this)
             {
-                for (int _Index = 0; _Index < m_aEventSinkHelpers.Count; _Index++)
+                for (int _Index = 0; null != m_aEventSinkHelpers && _Index < m_aEventSinkHelpers.Count; _Index++)
                 {
                     IPriceLinkSessionEvents_SinkHelper _SinkHelper = ((IPriceLinkSessionEvents_SinkHelper)(m_aEventSinkHelpers[_Index]));
                     if ((null != _SinkHelper.m_SpikeDelegate) && _SinkHelper.m_SpikeDelegate.Equals(value))
@@ -271,7 +272,7 @@ namespace PriceLink
         {
             lock(this)
             {
-                for (int _Index = 0; _Index < m_aEventSinkHelpers.Count; _Index++)
+                for (int _Index = 0; null != m_aEventSinkHelpers && _Index < m_aEventSinkHelpers.Count; _Index++)
                 {
                     IPriceLinkSessionEvents_SinkHelper _SinkHelper = ((IPriceLinkSessionEvents_SinkHelper)(m_aEventSinkHelpers[_Index]));
                     if ((null != _SinkHelper.m_DisconnectedDelegate) && _SinkHelper.m_DisconnectedDelegate.Equals(value))
@@ -309,7 +310,7 @@ namespace PriceLink
         {
             lock(this)
             {
-                for (int _Index = 0; _Index < m_aEventSinkHelpers.Count; _Index++)
+                for (int _Index = 0; null != m_aEventSinkHelpers && _Index < m_aEventSinkHelpers.Count; _Index++)
                 {
                     IPriceLinkSessionEvents_SinkHelper _SinkHelper = ((IPriceLinkSessionEvents_SinkHelper)(m_aEventSinkHelpers[_Index]));
                     if ((null != _SinkHelper.m_ConnectedDelegate) && _SinkHelper.m_ConnectedDelegate.Equals(value))
