@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using NetworkUtilityDLL;
 using Xunit;
@@ -111,21 +112,31 @@ namespace Tests
             Assert.False(_status.Find(s => s.type == NetworkUtilityDLL.Type.TYPE_CONNECT).status);
         }
 
-        [Fact]
-        public void ShowReportPingsTracesAndConnectsTheGivenHost()
+        int Count(string text)
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            _handler.ShowReport("127.0.0.1", "", ((IPEndPoint)listener.LocalEndpoint).Port.ToString(), "");
-            Helpers.PumpUntil(() => listener.Pending(), 10);
-            listener.AcceptTcpClient().Close();
-            Helpers.PumpUntil(() => Has("26 bytes from 127.0.0.1") && Has("Trace complete for  127.0.0.1.") && Has("System Info sent."), 10);
-            listener.Stop();
+            lock (_status) return _status.FindAll(s => s.strOutput.Contains(text)).Count;
+        }
+
+        [Fact]
+        public void ShowReportPingsTracesAndConnectsEachHostOnItsOwnPort()
+        {
+            TcpListener primary = new TcpListener(IPAddress.Loopback, 0), secondary = new TcpListener(IPAddress.Loopback, 0);
+            primary.Start();
+            secondary.Start();
+            _handler.ShowReport("127.0.0.1", "127.0.0.1", ((IPEndPoint)primary.LocalEndpoint).Port.ToString(), ((IPEndPoint)secondary.LocalEndpoint).Port.ToString());
+            Helpers.PumpUntil(() => primary.Pending() && secondary.Pending(), 10);
+            primary.AcceptTcpClient().Close();
+            secondary.AcceptTcpClient().Close();
+            Helpers.PumpUntil(() => Count("26 bytes from 127.0.0.1") >= 2 && Count("Trace complete for  127.0.0.1.") == 2 && Count("System Info sent.") == 2, 10);
+            primary.Stop();
+            secondary.Stop();
             _handler.stopProcess();
 
-            // A report sends the trace as one summary and no ping statistics.
-            Assert.Single(_status.FindAll(s => s.type == NetworkUtilityDLL.Type.TYPE_TRACEROUTE));
+            // A report sends each trace as one summary and no ping statistics; both traces had
+            // finished, so none is aborted.
+            Assert.Equal(2, _status.FindAll(s => s.type == NetworkUtilityDLL.Type.TYPE_TRACEROUTE).Count);
             Assert.DoesNotContain("Ping statistics", Output);
+            Assert.DoesNotContain("aborted", Output);
         }
 
         [Fact]
@@ -162,6 +173,26 @@ namespace Tests
         }
 
         [Fact]
+        public void FormResizerGivesEachControlItsRecordedSlotOnce()
+        {
+            using (Form form = new Form())
+            {
+                Button kept = new Button(), removed = new Button();
+                kept.Width = 100;
+                removed.Width = 40;
+                form.Controls.Add(kept);
+                form.Controls.Add(removed);
+                FormResizer resizer = new FormResizer();
+                resizer.GetCurrentPositions(form);
+                form.Controls.Remove(removed);
+                form.Width *= 2;
+                resizer.AutoScale(form);
+
+                Assert.Equal(200, kept.Width);
+            }
+        }
+
+        [Fact]
         public void LogAndDataFilesAreWrittenAndReadBack()
         {
             CFileHandler files = new CFileHandler();
@@ -169,6 +200,10 @@ namespace Tests
             files.WriteData("first", data, FileMode.Truncate);
             files.WriteData("second\r\nthird", data, FileMode.Append);
             files.Log("checked");
+            using (new FileStream(files.GetFilePath('L'), FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                files.Log("while the log is locked");
+            }
 
             Assert.Equal("first\nsecond\nthird\n", files.ReadData(data));
             Assert.EndsWith(" : checked\n", files.ReadData(files.GetFilePath('L')));

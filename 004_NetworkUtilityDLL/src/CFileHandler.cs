@@ -274,10 +274,16 @@ namespace NetworkUtilityDLL
             catch (Exception e)
             {
                 Log(e.Message + "  in CFileHandler::ReadData");
-                // FileMode.Create empties an existing file. The text gathered before the error is
-                // returned.
-                FileStream fs = new FileStream(filePath, FileMode.Create, FileAccess.Write);
-                fs.Close();
+                // FileMode.OpenOrCreate keeps an existing file as it is, and a file that cannot be
+                // opened is left alone. The text gathered before the error is returned.
+                try
+                {
+                    FileStream fs = new FileStream(filePath, FileMode.OpenOrCreate, FileAccess.Write);
+                    fs.Close();
+                }
+                catch (Exception)
+                {
+                }
                 
                 return data;
             }
@@ -312,7 +318,12 @@ namespace NetworkUtilityDLL
             }
             catch (Exception e)
             {
-                Log(e.Message + "  in CFileHandler::WriteData");
+                // A failure to write the log itself is not logged again, or Log and WriteData
+                // would call each other without end.
+                if (filePath != logFilePath)
+                {
+                    Log(e.Message + "  in CFileHandler::WriteData");
+                }
             }
         }
 
@@ -332,9 +343,9 @@ namespace NetworkUtilityDLL
 
         /// <summary>
         /// RegPath is split on '/' and walked down from HKEY_LOCAL_MACHINE read-only. Each parent
-        /// is closed after its child is opened. A missing segment makes OpenSubKey return null, so
-        /// the next step throws; the error is logged and "" is returned. A value that is not a
-        /// string also throws on the cast.
+        /// is closed after its child is opened, and the last key after its value is read. A
+        /// missing segment makes OpenSubKey return null, so the next step throws; the error is
+        /// logged and "" is returned. A value that is not a string also throws on the cast.
         /// </summary>
         public string ReadRegistry(string RegPath, string KeyName,string DefaultValue)
         {
@@ -362,6 +373,7 @@ namespace NetworkUtilityDLL
 
                     key[j].Close();
                 }
+                key[Paths.Length].Close();
             }
             catch (Exception e)
             {

@@ -65,6 +65,10 @@ namespace NetworkUtilityDLL
         private System.Windows.Forms.Timer pingTimer1;
         private System.Windows.Forms.Timer pingTimer2;
         private Thread[] connectThread;
+        /// <summary>
+        /// The port each connect thread connects to, in the same slot as the thread.
+        /// </summary>
+        private int[] connectPort = new int[2];
         private Thread[] trThread;
         private int connThreadCount;
         private int trThreadCount;
@@ -161,6 +165,10 @@ namespace NetworkUtilityDLL
         {
             try
             {
+                // Any previous timer and threads are stopped first, so the previous run's
+                // statistics are reported under its own host, and only one primary timer ever
+                // runs.
+                stopProcess();
                 strIPAddress = Host;
                 primaryHost = Host;
                 this.ttl = ttl;
@@ -178,9 +186,6 @@ namespace NetworkUtilityDLL
                 pingSum2 = 0;
                 pingError = 0;
                 pingError2 = 0;
-                // Any previous timer and threads are stopped before the new timer is created, so
-                // only one primary timer ever runs.
-                stopProcess();
                
                 // The 26 bytes match the 26-letter ASCII buffer that runPing sends.
                 CStatusInfoEventArgs statInfo = new CStatusInfoEventArgs("\nPinging  " + Host + "  with 26 bytes of data:\r\n\r\n", true, Type.TYPE_NONE);
@@ -229,12 +234,12 @@ namespace NetworkUtilityDLL
         {
             try
             {
+                stopProcess();
                 strIPAddress = Host;
                 this.ttl = ttl;
                 this.timeout = timeout;
                 primaryHost = Host;
                 showRep = false;
-                stopProcess();
 
                 // The 30 hops must match the bound of the outer loop in runTraceRoute.
                 string strStatus = "\nTracing route to " + Host + " over a maximum of  30  hops\r\n\r\n"; ;
@@ -270,7 +275,7 @@ namespace NetworkUtilityDLL
                 CStatusInfoEventArgs statInfo = new CStatusInfoEventArgs("Trying to Connect to  " + deviceIP +"\r\n\r\n", true, Type.TYPE_NONE);
                 OnStatusChange(this, statInfo);
                 strIPAddress = Host;
-                this.port = port;
+                connectPort[connThreadCount] = this.port = port;
                 showRep = false;
                 // connectThread has two slots, and stopProcess has just reset connThreadCount to
                 // 0, so this always writes slot 0.
@@ -300,6 +305,7 @@ namespace NetworkUtilityDLL
          */
         public bool ShowReport(string primaryHost, string secondaryHost, string priPort, string secPort)
         {
+            stopProcess();
             //setting variable with default value.
             pingSent = 0;
             pingSent2 = 0;
@@ -313,7 +319,6 @@ namespace NetworkUtilityDLL
             pingSum2 = 0;
             pingError = 0;
             pingError2 = 0;
-            stopProcess();
 
             // This must come after stopProcess, because stopProcess always sets showRep back to
             // false.
@@ -334,9 +339,9 @@ namespace NetworkUtilityDLL
                     trThread[trThreadCount++] = new Thread(runTraceRoute);
                     trThread[trThreadCount - 1].Start(primaryHost);
 
-                    // runConnect takes the port from this shared field when it runs, not from its
-                    // argument. The secondary block below overwrites the field with secPort.
-                    port = Convert.ToInt32(priPort);
+                    // Each connect thread takes its port from its own slot in connectPort, so the
+                    // secondary block below does not change the primary's port.
+                    connectPort[connThreadCount] = port = Convert.ToInt32(priPort);
 
                     connectThread[connThreadCount++] = new Thread(runConnect);
                     connectThread[connThreadCount - 1].Start(primaryHost);
@@ -356,7 +361,7 @@ namespace NetworkUtilityDLL
 
                     // A non-numeric port throws FormatException, but only after this host's ping
                     // timer and trace thread have already started. A null string converts to 0.
-                    port = Convert.ToInt32(secPort);
+                    connectPort[connThreadCount] = port = Convert.ToInt32(secPort);
 
                     connectThread[connThreadCount++] = new Thread(runConnect);
                     connectThread[connThreadCount - 1].Start(secondaryHost);
@@ -414,6 +419,7 @@ namespace NetworkUtilityDLL
                         // Send is synchronous, so each tick blocks the message-loop thread for up
                         // to timeout milliseconds while it waits for the reply.
                         PingReply reply = pingSender.Send(strToPingAddress, timeout, buffer, options);
+                        pingSender.Dispose();
                         // pingCount counts every attempt and pingSent counts only successes, so
                         // Lost is their difference. Five attempts with three replies give Lost =
                         // 2.
@@ -424,9 +430,9 @@ namespace NetworkUtilityDLL
                             pingError = 0;
                             pingSent++;
                             pingSum += (int) reply.RoundtripTime;
-                            // Zero serves as the "no sample yet" marker for both pingMin and
-                            // pingMax. The first successful reply therefore sets both of them.
-                            if (reply.RoundtripTime < pingMin || pingMin == 0)
+                            // The first successful reply sets both pingMin and pingMax, so a reply
+                            // of 0 ms stays the minimum.
+                            if (reply.RoundtripTime < pingMin || pingSent == 1)
                             {
                                 pingMin = (int) reply.RoundtripTime;
                             }
@@ -482,6 +488,7 @@ namespace NetworkUtilityDLL
                             byte[] buffer = System.Text.Encoding.ASCII.GetBytes(data);
 
                             PingReply reply = pingSender.Send(strToPingAddress, timeout, buffer, options);
+                            pingSender.Dispose();
                             pingCount2++;
                             if ((reply.Status == IPStatus.Success))
                             {
@@ -489,7 +496,7 @@ namespace NetworkUtilityDLL
                                 pingError2 = 0;
                                 pingSent2++;
                                 pingSum2 += (int) reply.RoundtripTime;
-                                if (reply.RoundtripTime < pingMin2 || pingMin2 == 0)
+                                if (reply.RoundtripTime < pingMin2 || pingSent2 == 1)
                                 {
                                     pingMin2 = (int) reply.RoundtripTime;
                                 }
@@ -599,10 +606,11 @@ namespace NetworkUtilityDLL
             string PingAdd = "";
             bool status = false;
             string statusConcat = "";
-            // The slot index is read from the shared trThreadCount when this body starts running,
-            // not when Start was called. The catch and finally blocks use it to find and clear
-            // this thread's slot.
-            int currentThreadCount = trThreadCount - 1;
+            // The slot is the one that holds this thread. The catch and finally blocks use it to
+            // find and clear this thread's slot. A thread whose slot stopProcess released before it
+            // ran has nothing to do.
+            int currentThreadCount = Array.IndexOf(trThread, Thread.CurrentThread);
+            if (currentThreadCount < 0) return;
             PingAdd = (string) arg;
 
             try{ /* This is a try-catch-finally block; each hop is pinged with an increasing ttl
@@ -751,10 +759,13 @@ namespace NetworkUtilityDLL
             string strResult = "\r\n";
             bool status = false;
             string strToPingAddress,strCPUinfo;
-            // The slot index is read from the shared connThreadCount when this body starts
-            // running. The catch and finally blocks use it to clear this thread's slot in
-            // connectThread.
-            int currentThreadCount = connThreadCount - 1;
+            // The slot is the one that holds this thread, and its port is in the same slot of
+            // connectPort. The catch and finally blocks use it to clear this thread's slot in
+            // connectThread. A thread whose slot stopProcess released before it ran has nothing
+            // to do.
+            int currentThreadCount = Array.IndexOf(connectThread, Thread.CurrentThread);
+            if (currentThreadCount < 0) return;
+            int port = connectPort[currentThreadCount];
             TcpClient tcpClient = null;
             NetworkStream networkStream = null;
             StreamWriter streamWriter = null;

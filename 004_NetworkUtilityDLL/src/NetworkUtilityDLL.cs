@@ -70,9 +70,10 @@ namespace NetworkUtilityDLL
                 dblXMultiplier = (frm.Height / intReferenceHeight);
                 dblYMultiplier = (frm.Width / intReferenceWidth);
 
-                // One pass over the form advances intObjectNumber by the number of controls
-                // recorded. The loop ends once it reaches the array length.
-                while (intObjectNumber < ObjectList.Length)
+                // One pass over the form gives each control the slot recorded in the same order.
+                // The form is walked once, so controls removed since the recording never start
+                // another pass.
+                if (intObjectNumber < ObjectList.Length)
                 {
                     /* Go through every screen object on the form. */
                     foreach (Control tempControl in frm.Controls)
