@@ -29,6 +29,7 @@ namespace Tests
             Monitor(trader, "sends:5", 'C', 23, "sec_s1/1/1");
             Monitor(trader, "clears:6", 'F', 23, "sec_x1/1/1");
             Monitor(trader, "closes:7", 'F', 23);
+            Monitor(trader, "gaps:8", 'F', 23, "sec_g2/1/2", "sec_g4/1/4", "sec_g6/1/6");
             foreach (string id in new[] { "free1", "free2", "sec_a" })
             {
                 trader.CreateSubKey(@"Securities\" + id);
@@ -283,6 +284,12 @@ namespace Tests
             Assert.Equal(new[] { "free2" }, unassigned.Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.Equal(new[] { "free1", "sec_d4", "sec_d1" }, Ids(form.Monitor.Pages[2].Securities));
             Assert.Equal("Monitor: drags/2 (Not Sent)", form.Text);
+
+            // With free lines between the rows, a row dropped on another still goes before it.
+            MonitorTabPage gaps = Tabs(Window("gaps"))[0];
+            Drop(List(gaps).Items[2], gaps, 1);
+            Assert.Equal(new[] { "2 sec_g2", "3 sec_g6", "4 sec_g4" }, Rows(gaps));
+            Assert.True(List(gaps).Items[1].Selected);
         }
 
         [Fact]
@@ -304,6 +311,19 @@ namespace Tests
             Assert.Contains("MonitorBenchmarkSortByMaturity 41 sec_m 8 bonds 3 U 7 SEC_M   8 ", LogLines());
             Assert.Equal(1 + MonitorManager.GetAllMonitors().Count, LogLines().Count(l => l.StartsWith("ClearMonitor ")));
             Assert.Equal("Monitor: bonds/3", Window("bonds").Text);
+
+            // A session that fails leaves the changes unsent.
+            ((plpkt14.DataObjects.Security)List(Tabs(form)[0]).Items[0].Tag).Comment = "lost?";
+            Environment.SetEnvironmentVariable("PRICELINK_LOG", Helpers.TempDir());
+            Assert.False(form.Monitor.SendChanges());
+            Environment.SetEnvironmentVariable("PRICELINK_LOG", _log);
+            Assert.Equal("Monitor: sends/5 (Not Sent)", form.Text);
+
+            // A monitor whose slot was never set sends the default slot.
+            plpkt14.DataObjects.Monitor fresh = new plpkt14.DataObjects.Monitor("fresh", 9, 20);
+            fresh.Pages.AddNew().Securities.Add(new plpkt14.DataObjects.Security("sec_f1"));
+            fresh.SendChanges();
+            Assert.StartsWith("MonitorBenchmark F sec_f1 ", LogLines().Last());
         }
 
         [Fact]

@@ -27,9 +27,9 @@ namespace plpkt14.Configuration
 				return baseTraderKey;
 			}
 
-			// Opened read-only.
+			// Opened read-only. A missing base key is a configuration without traders too.
 			RegistryKey baseKey = Registry.LocalMachine.OpenSubKey(BASE_KEY_NAME, false);
-			if (baseKey.SubKeyCount == 0)
+			if (baseKey == null || baseKey.SubKeyCount == 0)
 			{
 				throw new InvalidConfigurationException();
 			}
@@ -50,6 +50,7 @@ namespace plpkt14.Configuration
 					//didn't find this one, move on
 				}
 			}
+			baseKey.Close();
 
 			return baseTraderKey;
 		}

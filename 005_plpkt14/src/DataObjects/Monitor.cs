@@ -234,15 +234,15 @@ namespace plpkt14.DataObjects
 		}
 
 		/// <summary>
-		/// Clears the monitor in PriceLink. The monitor is marked clean whatever the result, but
-		/// local securities are removed only when the clear succeeds.
+		/// Clears the monitor in PriceLink. Only when the clear succeeds is the monitor marked clean
+		/// and are the local securities removed.
 		/// </summary>
 		public bool Clear()
 		{
 			bool rtn = Pricelink.ClearMonitor(Name, Number);
-			ClearDirty();
 			if (rtn)
 			{
+				ClearDirty();
 				foreach (MonitorPage page in Pages)
 				{
 					if (page != null)
@@ -257,23 +257,22 @@ namespace plpkt14.DataObjects
 
 		/// <summary>
 		/// Replaces the remote layout: the monitor is cleared first, then every page is re-sent in
-		/// full. This always returns true, whatever the individual calls report.
+		/// full. Only when every call succeeds is the monitor marked clean and true returned.
 		/// </summary>
 		public bool SendChanges()
 		{
-            Pricelink.ClearMonitor(Name, Number);
+            bool rtn = Pricelink.ClearMonitor(Name, Number);
 			foreach (MonitorPage mp in Pages)
 			{
 				if (mp != null)
 				{
-                    Pricelink.SetPageSize(Name, Number, mp.Number, PageSize);
+                    rtn &= Pricelink.SetPageSize(Name, Number, mp.Number, PageSize);
                     foreach (Security s in mp.Securities)
 					{
 						if (s != null)
 						{
-                            // Passes the raw _slot field rather than the Slot property, so the "F"
-                            // default applies here only after Slot has been read.
-                            Pricelink.SendMonitorBenchmark(s.Id, s.MonitorName, s.MonitorNumber, _slot, s.MonitorPageNumber,
+                            // The Slot property gives the "F" default to a slot never set.
+                            rtn &= Pricelink.SendMonitorBenchmark(s.Id, s.MonitorName, s.MonitorNumber, Slot, s.MonitorPageNumber,
 							                    s.MonitorLineNumber, s.ShortName, s.Comment, s.BenchmarkId, (int) AccessType,
 							                    s.BenchmarkDescription, mp.Monitor.SortByMaturity, (int) s.AccessType, (int) YellowKey);
 						}
@@ -281,8 +280,11 @@ namespace plpkt14.DataObjects
 				}
 			}
 
-			ClearDirty();
-			return true;
+			if (rtn)
+			{
+				ClearDirty();
+			}
+			return rtn;
 		}
 
 		/// <summary>
@@ -311,11 +313,8 @@ namespace plpkt14.DataObjects
 
 		private void FireModified(object what)
 		{
+			// SetDirty raises Modified, once for each change.
 			SetDirty();
-			if (Modified != null)
-			{
-				Modified(this);
-			}
 		}
 
 		public event ModifiedDelegate Modified;

@@ -176,6 +176,7 @@ namespace plpkt14.UI
 				// MonitorForm constructor.
 				AddMonitorForm(dialog.Monitor);
 			}
+			dialog.Dispose();
 		}
 
 		/// <summary>

@@ -219,14 +219,15 @@ namespace plpkt14.UI
 
                 if (toItemToInsert != null)
                 {
-                    // Drop somewhere in filled items area                    
-                    security.MonitorLineNumber = toItemToInsert.Index + 1; 
+                    // Drop somewhere in filled items area: the security takes the line after the
+                    // row above, so it goes before the row it was released on, and that row's
+                    // position is the one selected after the rebuild.
+                    int row = toItemToInsert.Index;
+                    security.MonitorLineNumber = (row == 0) ? 1 : ((Security)lstSecurities.Items[row - 1].Tag).MonitorLineNumber + 1;
                     _monitorPage.Securities.Add(security);
                     this.UpdateListView();
 
-                    // Index MonitorLineNumber - 1 is the row selected after the rebuild. For line
-                    // 3 that is index 2.
-                    lstSecurities.Items[security.MonitorLineNumber - 1].Selected = true;
+                    lstSecurities.Items[row].Selected = true;
                 }
                 else
                 {
@@ -440,6 +441,7 @@ namespace plpkt14.UI
                 securityItem.SubItems[5].Text = AccessTypeUtils.AccessTypeToDisplay(security.AccessType);
                 securityItem.SubItems[6].Text = (security.BenchmarkDescription);
             }
+            dialog.Dispose();
         }                      
 
         private void MonitorTabPage_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
@@ -491,6 +493,7 @@ namespace plpkt14.UI
                     securityItem.SubItems[5].Text = AccessTypeUtils.AccessTypeToDisplay(security.AccessType);
                     securityItem.SubItems[6].Text = (security.BenchmarkDescription);
                 }
+                dialog.Dispose();
             }                                           
         }
 
