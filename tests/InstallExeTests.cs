@@ -22,6 +22,7 @@ namespace Tests
             {
                 options.SetValue("OPEN", @"C:\AddIns\other.xla");
                 options.SetValue("OPEN1", @"C:\Old\plink.xla");
+                options.SetValue("OPEN2", @"C:\AddIns\third.xla");
             }
             using (RegistryKey app = Registry.LocalMachine.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\App Paths\excel.exe"))
             {
@@ -33,9 +34,10 @@ namespace Tests
 
             using (RegistryKey options = Registry.CurrentUser.OpenSubKey(OptionsKey))
             {
-                Assert.Equal(2, options.GetValueNames().Length);
+                Assert.Equal(3, options.GetValueNames().Length);
                 Assert.Equal(@"C:\AddIns\other.xla", options.GetValue("OPEN"));
                 Assert.Equal(ExeFolder + @"\plink.xla", options.GetValue("OPEN1"));
+                Assert.Equal(@"C:\AddIns\third.xla", options.GetValue("OPEN2"));
             }
             Assert.Contains(@"Value exists:C:\Old\plink.xlaDeleting Now", File.ReadAllText(Path.Combine(ExeFolder, "InstallExe.txt")));
         }

@@ -107,9 +107,9 @@ namespace InstallExe
         }
         /// <summary>
         /// Looks up the installed Excel folder from the machine-wide App Paths entry and adds
-        /// plink.xla from this program's folder under the next OPEN slot of that version's user
-        /// Options key. Every failure is swallowed, so a missing key or value ends the method with
-        /// nothing written.
+        /// plink.xla from this program's folder under the first free OPEN slot of that version's
+        /// user Options key. A failure, such as a missing key or value, ends the method with
+        /// nothing registered and is added to the log.
         /// </summary>
         public static void GetCurrentExcelVersion()
         {
@@ -122,11 +122,11 @@ namespace InstallExe
                 try
                 {
 
-                    RegistryKey localEnv = Registry.LocalMachine.OpenSubKey("Software", true).OpenSubKey("Microsoft", true).OpenSubKey("Windows", true).OpenSubKey("CurrentVersion", true).OpenSubKey("App Paths", true).OpenSubKey("excel.exe", true);
+                    RegistryKey localEnv = Registry.LocalMachine.OpenSubKey("Software").OpenSubKey("Microsoft").OpenSubKey("Windows").OpenSubKey("CurrentVersion").OpenSubKey("App Paths").OpenSubKey("excel.exe");
                     string strVersionFolder = localEnv.GetValue("Path").ToString();
                     strVersionFolder = strVersionFolder.TrimEnd('\\');
                     // If the path has no \Office segment, IndexOf returns -1 and Substring throws,
-                    // which the empty catch absorbs. For a path ending in \Office12\ the steps
+                    // which the catch logs. For a path ending in \Office12\ the steps
                     // leave "Office12".
                     int iIndex = strVersionFolder.IndexOf(@"\Office");
                     strVersionFolder = strVersionFolder.Substring(iIndex);
@@ -137,11 +137,11 @@ namespace InstallExe
 
                             foreach (var item in officeKey.GetValueNames())
                             {
-                                if (item.Contains("OPEN"))
+                                // Each pass moves the count past a slot that is taken, so it ends at
+                                // the first free one: with OPEN and OPEN2 present it is 1 and the new
+                                // entry is written as OPEN1, which also closes the gap.
+                                if (officeKey.GetValue(iCnt == 0 ? "OPEN" : "OPEN" + iCnt) != null)
                                 {
-                                    // Counts every value name containing OPEN, so with OPEN and
-                                    // OPEN1 present the count is 2 and the new entry is written as
-                                    // OPEN2.
                                     iCnt++;
                                 }
                             }
@@ -164,7 +164,7 @@ namespace InstallExe
                         {
                             foreach (var item in officeKey.GetValueNames())
                             {
-                                if (item.Contains("OPEN"))
+                                if (officeKey.GetValue(iCnt == 0 ? "OPEN" : "OPEN" + iCnt) != null)
                                 {
                                     iCnt++;
                                 }
@@ -188,7 +188,7 @@ namespace InstallExe
                             
                             foreach (var item in officeKey.GetValueNames())
                             {
-                                if (item.Contains("OPEN"))
+                                if (officeKey.GetValue(iCnt == 0 ? "OPEN" : "OPEN" + iCnt) != null)
                                 {
                                     iCnt++;;
                                 }
@@ -206,8 +206,9 @@ namespace InstallExe
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    File.AppendAllText(libCodePath + "\\InstallExe.txt", DateTime.Now + Environment.NewLine + ex.Message + ex.StackTrace + Environment.NewLine);
                 }
             
         }
