@@ -58,16 +58,17 @@ namespace Tests
         }
 
         [Fact]
-        public void ListParseStopsAtAnEntryWithoutABarAndAtMissingSegments()
+        public void ListParseKeepsAnEntryWithoutABarAndStopsAtMissingSegments()
         {
             PlinkData("GetALLTransactionTypes=RecIDType:Record ID:BID#SecIDType:CUSIP|1;ISIN;SEDOL|2#TransName:Bid", "GetDefaultTransactionTypes=" + Defaults);
 
             ConnectingtoDDP.getRecIdSecId();
 
-            Assert.Equal(new[] { "CUSIP", null, null }, ConnectingtoDDP.arrSecIDType);
+            Assert.Equal(new[] { "CUSIP", "ISIN", "SEDOL" }, ConnectingtoDDP.arrSecIDType);
             Assert.Equal(new[] { "Bid" }, ConnectingtoDDP.arrTransName);
             Assert.Null(ConnectingtoDDP.arrAccessType);
             Assert.Null(Digital.strRecIDType);
+            Assert.True(LaunchScreen.dataDriverCheck);
         }
 
         [Fact]

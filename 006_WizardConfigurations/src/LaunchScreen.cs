@@ -2,7 +2,7 @@ namespace WizardConfigurations
 {
     /// <summary>
     /// State of the wizard's launch. dataDriverCheck is set when the pricing library returned no
-    /// lookup data, that is when the data driver gave nothing.
+    /// lookup data, or none that could be read, that is when the data driver gave nothing.
     /// </summary>
     class LaunchScreen
     {

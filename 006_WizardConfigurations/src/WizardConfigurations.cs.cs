@@ -122,8 +122,8 @@ namespace WizardConfigurations
 
                  // Index 0 feeds the record ID types and index 1 the security ID types, so the
                  // segment order is not the call order. The string needs at least seven
-                 // '#'-separated segments. With fewer, the exception ends every parse after it,
-                 // including the defaults.
+                 // '#'-separated segments. With fewer, or none at all, the exception ends every
+                 // parse after it, including the defaults, and the data counts as not retrieved.
                  string[] arrRecIDType_1 = strRecIDType.Split('#');
 
                 getSecIDType(arrRecIDType_1[1]);
@@ -138,6 +138,7 @@ namespace WizardConfigurations
             catch (Exception ex)
             {
                 string msg = ex.Message;
+                LaunchScreen.dataDriverCheck = true;
             }
 
         }
@@ -235,7 +236,7 @@ namespace WizardConfigurations
 
         /// <summary>
         /// Takes the second ':'-separated field, splits it on ';' and stores the security ID types.
-        /// A trailing ';' yields an empty last entry, which then fails the '|' lookup below.
+        /// A trailing ';' yields an empty last entry, stored as an empty type.
         /// </summary>
         public static void getSecIDType(string secList)
         {
@@ -247,10 +248,9 @@ namespace WizardConfigurations
 
                 for (int intValue = 0; intValue < arrSec.Length; intValue++)
                 {
-                    // Keeps only the text before the first '|' in each entry. An entry without '|'
-                    // makes IndexOf return -1, so Substring throws and the rest of the array stays
-                    // null.
-                    arrSecIDType[intValue] = arrSec[intValue].Substring(0, arrSec[intValue].IndexOf('|'));
+                    // Keeps only the text before the first '|' in each entry, or the whole entry
+                    // when it has no '|'.
+                    arrSecIDType[intValue] = arrSec[intValue].Split('|')[0];
                 }
             }
             catch (Exception ex)
