@@ -53,17 +53,18 @@ namespace InstallSvc
                 svc_process.WaitForExit();
                 string strError = string.Empty;
 
-                // Only standard error is read; text sc.exe writes to standard output does not
-                // reach the log.
+                // sc.exe reports a failure on standard output with a non-zero exit code, so both
+                // outputs reach the log when either shows a failure.
                 strError = svc_process.StandardError.ReadToEnd();
+                string strOutput = svc_process.StandardOutput.ReadToEnd();
 
                 svc_process.WaitForExit();
 
-                if (strError != string.Empty)
+                if (strError != string.Empty || svc_process.ExitCode != 0)
                 {
                     System.IO.StreamWriter file1 = new System.IO.StreamWriter(strLogPath + "Installsvc.txt", true);
                     file1.Write(DateTime.Now);
-                    file1.Write("Service Install error--" + strError + "\n");
+                    file1.Write("Service Install error--" + strError + strOutput + "\n");
                     file1.Close();
                     return;
                 }
