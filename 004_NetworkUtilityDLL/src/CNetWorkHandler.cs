@@ -275,7 +275,7 @@ namespace NetworkUtilityDLL
                 CStatusInfoEventArgs statInfo = new CStatusInfoEventArgs("Trying to Connect to  " + deviceIP +"\r\n\r\n", true, Type.TYPE_NONE);
                 OnStatusChange(this, statInfo);
                 strIPAddress = Host;
-                connectPort[connThreadCount] = this.port = port;
+                connectPort[connThreadCount] = port;
                 showRep = false;
                 // connectThread has two slots, and stopProcess has just reset connThreadCount to
                 // 0, so this always writes slot 0.
@@ -341,7 +341,7 @@ namespace NetworkUtilityDLL
 
                     // Each connect thread takes its port from its own slot in connectPort, so the
                     // secondary block below does not change the primary's port.
-                    connectPort[connThreadCount] = port = Convert.ToInt32(priPort);
+                    connectPort[connThreadCount] = Convert.ToInt32(priPort);
 
                     connectThread[connThreadCount++] = new Thread(runConnect);
                     connectThread[connThreadCount - 1].Start(primaryHost);
@@ -361,7 +361,7 @@ namespace NetworkUtilityDLL
 
                     // A non-numeric port throws FormatException, but only after this host's ping
                     // timer and trace thread have already started. A null string converts to 0.
-                    connectPort[connThreadCount] = port = Convert.ToInt32(secPort);
+                    connectPort[connThreadCount] = Convert.ToInt32(secPort);
 
                     connectThread[connThreadCount++] = new Thread(runConnect);
                     connectThread[connThreadCount - 1].Start(secondaryHost);
