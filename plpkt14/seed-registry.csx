@@ -1,6 +1,6 @@
 // Seeds the registry that plpkt14 reads with one trader's monitors and securities, under the
 // base key that plpkt14.Configuration.Settings names. Run it with the same MONO_REGISTRY_PATH
-// as plpkt14.exe:  csharp -r:OUTPUT/plpkt14.exe 005_plpkt14/seed-registry.csx
+// as plpkt14.exe:  csharp -r:OUTPUT/plpkt14.exe plpkt14/seed-registry.csx
 using System.Reflection;
 using Microsoft.Win32;
 
