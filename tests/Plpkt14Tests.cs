@@ -337,7 +337,7 @@ namespace Tests
                 Dialogs.Answer(box, DialogResult.Yes);
             });
 
-            Click(form, "menuItem1");
+            Click(form, "mnuMonitorClear");
 
             Assert.Equal(new[] { "Delete all securities from this monitor?" }, messages);
             Assert.Empty(Rows(Tabs(form)[0]));

@@ -221,8 +221,8 @@ namespace plpkt14.DataObjects
 				// Any nonzero stored value means sort by maturity.
 				bool sortByMaturity = Utils.RegistryUtils.SafeReadInt( subKey, "SortByMaturity", 0 ) == 0 ? false : true;
 				char slot = (char)Utils.RegistryUtils.SafeReadInt( subKey, "Slot", 70 );
-				AccessType at = (AccessType)Utils.RegistryUtils.SafeReadInt( subKey, "AccessType", 23 );
-				YellowKey yk = (YellowKey)Utils.RegistryUtils.SafeReadInt( subKey, "YellowKey", 8 );
+				AccessType at = (AccessType)Utils.RegistryUtils.SafeReadInt( subKey, "AccessType", (int)AccessType.CUSIP );
+				YellowKey yk = (YellowKey)Utils.RegistryUtils.SafeReadInt( subKey, "YellowKey", (int)YellowKey.CORP );
 
 				// Slot values outside F, C, O and the range ')' to '1' fall back to 'F'.
 				if ( !( slot == 'F' || slot == 'C' || slot == 'O' || ( slot >= ')' && slot <= '1' ) ) )
@@ -293,7 +293,7 @@ namespace plpkt14.DataObjects
 						s.ShortName = Utils.RegistryUtils.SafeReadString( subKey, "ShortName", "" );
 						s.Comment = Utils.RegistryUtils.SafeReadString( subKey, "Comment", "" );
 						s.BenchmarkId = Utils.RegistryUtils.SafeReadString( subKey, "BenchMarkId", "" );
-						s.AccessType = (AccessType)Utils.RegistryUtils.SafeReadInt( subKey, "BkAccessType", 23 );
+						s.AccessType = (AccessType)Utils.RegistryUtils.SafeReadInt( subKey, "BkAccessType", (int)AccessType.CUSIP );
 						s.BenchmarkDescription = Utils.RegistryUtils.SafeReadString( subKey, "Description", "" );
 
 						// find/add page

@@ -23,7 +23,7 @@ namespace plpkt14.UI
 
 		private System.Windows.Forms.MenuItem mnuFile;
 
-		private System.Windows.Forms.MenuItem menuItem1;
+		private System.Windows.Forms.MenuItem mnuFileSeparator;
 
 		private System.Windows.Forms.MenuItem mnuFileExit;
 
@@ -100,7 +100,7 @@ namespace plpkt14.UI
 			this.mnuFileNew = new System.Windows.Forms.MenuItem();
 			this.mnuFileSend = new System.Windows.Forms.MenuItem();
 			this.mnuFileSendAll = new System.Windows.Forms.MenuItem();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.mnuFileSeparator = new System.Windows.Forms.MenuItem();
 			this.mnuFileExit = new System.Windows.Forms.MenuItem();
 			this.SuspendLayout();
 			// 
@@ -116,7 +116,7 @@ namespace plpkt14.UI
 																					this.mnuFileNew,
 																					this.mnuFileSend,
 																					this.mnuFileSendAll,
-																					this.menuItem1,
+																					this.mnuFileSeparator,
 																					this.mnuFileExit});
 			this.mnuFile.Text = "File";
 			this.mnuFile.Popup += new System.EventHandler(this.mnuFile_Popup);
@@ -139,10 +139,10 @@ namespace plpkt14.UI
 			this.mnuFileSendAll.Text = "Send All Changes";
 			this.mnuFileSendAll.Click += new System.EventHandler(this.mnuFileSendAll_Click);
 			// 
-			// menuItem1
+			// mnuFileSeparator
 			// 
-			this.menuItem1.Index = 3;
-			this.menuItem1.Text = "-";
+			this.mnuFileSeparator.Index = 3;
+			this.mnuFileSeparator.Text = "-";
 			// 
 			// mnuFileExit
 			// 

@@ -37,11 +37,11 @@ namespace plpkt14.UI
 
 		private System.Windows.Forms.MenuItem mnuMonitorInsertSecurity;
 
-		private System.Windows.Forms.MenuItem menuItem2;
+		private System.Windows.Forms.MenuItem mnuMonitorSeparator;
 
 		private System.Windows.Forms.MenuItem mnuMonitorInsertPage;
 
-		private System.Windows.Forms.MenuItem menuItem1;
+		private System.Windows.Forms.MenuItem mnuMonitorClear;
 		private System.ComponentModel.IContainer components;
 
 		#endregion
@@ -120,8 +120,8 @@ namespace plpkt14.UI
 			this.mnuMonitor = new System.Windows.Forms.MenuItem();
 			this.mnuMonitorInsertSecurity = new System.Windows.Forms.MenuItem();
 			this.mnuMonitorInsertPage = new System.Windows.Forms.MenuItem();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
+			this.mnuMonitorClear = new System.Windows.Forms.MenuItem();
+			this.mnuMonitorSeparator = new System.Windows.Forms.MenuItem();
 			this.mnuMonitorProperties = new System.Windows.Forms.MenuItem();
 			// 
 			// mainMenu
@@ -135,8 +135,8 @@ namespace plpkt14.UI
 			this.mnuMonitor.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																					   this.mnuMonitorInsertSecurity,
 																					   this.mnuMonitorInsertPage,
-																					   this.menuItem1,
-																					   this.menuItem2,
+																					   this.mnuMonitorClear,
+																					   this.mnuMonitorSeparator,
 																					   this.mnuMonitorProperties});
 			this.mnuMonitor.Text = "Monitor";
 			// 
@@ -152,16 +152,16 @@ namespace plpkt14.UI
 			this.mnuMonitorInsertPage.Text = "Insert Page";
 			this.mnuMonitorInsertPage.Click += new System.EventHandler(this.mnuMonitorInsertPage_Click);
 			// 
-			// menuItem1
+			// mnuMonitorClear
 			// 
-			this.menuItem1.Index = 2;
-			this.menuItem1.Text = "Clear";
-			this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+			this.mnuMonitorClear.Index = 2;
+			this.mnuMonitorClear.Text = "Clear";
+			this.mnuMonitorClear.Click += new System.EventHandler(this.mnuMonitorClear_Click);
 			// 
-			// menuItem2
+			// mnuMonitorSeparator
 			// 
-			this.menuItem2.Index = 3;
-			this.menuItem2.Text = "-";
+			this.mnuMonitorSeparator.Index = 3;
+			this.mnuMonitorSeparator.Text = "-";
 			// 
 			// mnuMonitorProperties
 			// 
@@ -250,7 +250,7 @@ namespace plpkt14.UI
 			}
 		}
 
-		private void menuItem1_Click(object sender, System.EventArgs e)
+		private void mnuMonitorClear_Click(object sender, System.EventArgs e)
 		{
 			if (DialogResult.Yes == MessageBox.Show(this, "Delete all securities from this monitor?", _monitor.Name, MessageBoxButtons.YesNo))
 			{

@@ -191,10 +191,10 @@ namespace plpkt14.UI
 
                 // Delete item from previous page
 
-                ListView destinationListView = item.ListView;
+                ListView sourceListView = item.ListView;
                 // The row is removed from the list it was dragged from. For a reorder within one
                 // page, that list is this one.
-                destinationListView.Items.Remove(item);
+                sourceListView.Items.Remove(item);
 
                 if (security.MonitorPage != null)
                 {
@@ -203,7 +203,7 @@ namespace plpkt14.UI
                     security.MonitorPage.Securities.Remove(security);
                 }
 
-                MonitorTabPage previousTabPage = destinationListView.Parent as MonitorTabPage;
+                MonitorTabPage previousTabPage = sourceListView.Parent as MonitorTabPage;
 
                 if (previousTabPage != null)
                 {
@@ -215,14 +215,14 @@ namespace plpkt14.UI
                 // Insert item before (or after) item where it was released
 
                 Point clientPoint = this.PointToClient(new Point(e.X, e.Y));
-                ListViewItem toItemToInsert = lstSecurities.GetItemAt(clientPoint.X, clientPoint.Y);
+                ListViewItem targetItem = lstSecurities.GetItemAt(clientPoint.X, clientPoint.Y);
 
-                if (toItemToInsert != null)
+                if (targetItem != null)
                 {
                     // Drop somewhere in filled items area: the security takes the line after the
                     // row above, so it goes before the row it was released on, and that row's
                     // position is the one selected after the rebuild.
-                    int row = toItemToInsert.Index;
+                    int row = targetItem.Index;
                     security.MonitorLineNumber = (row == 0) ? 1 : ((Security)lstSecurities.Items[row - 1].Tag).MonitorLineNumber + 1;
                     _monitorPage.Securities.Add(security);
                     this.UpdateListView();

@@ -25,7 +25,7 @@ namespace plpkt14.Utils
 			
 			try
 			{
-				rtn = ((int)(key.GetValue(valueName)));
+				rtn = (int)key.GetValue(valueName);
 			}
 			catch (Exception)
 			{
@@ -50,7 +50,7 @@ namespace plpkt14.Utils
 			
 			try
 			{
-				rtn = ((string)(key.GetValue(valueName)));
+				rtn = (string)key.GetValue(valueName);
 			}
 			catch (Exception)
 			{
