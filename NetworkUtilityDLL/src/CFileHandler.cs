@@ -137,9 +137,7 @@ namespace NetworkUtilityDLL
                 {
                     // A missing config file is created empty so later reads and truncating writes
                     // find it. The IP fields stay "".
-                    string s = e.FileName;
-
-                    FileStream fs = new FileStream(s, FileMode.Create, FileAccess.Write);
+                    FileStream fs = new FileStream(e.FileName, FileMode.Create, FileAccess.Write);
                     fs.Close();
                 }
                 catch (Exception e)

@@ -242,7 +242,7 @@ namespace NetworkUtilityDLL
                 showRep = false;
 
                 // The 30 hops must match the bound of the outer loop in runTraceRoute.
-                string strStatus = "\nTracing route to " + Host + " over a maximum of  30  hops\r\n\r\n"; ;
+                string strStatus = "\nTracing route to " + Host + " over a maximum of  30  hops\r\n\r\n";
                 CStatusInfoEventArgs statInfo = new CStatusInfoEventArgs(strStatus, true, Type.TYPE_NONE);
                 OnStatusChange(this, statInfo);
 
@@ -609,8 +609,8 @@ namespace NetworkUtilityDLL
             // The slot is the one that holds this thread. The catch and finally blocks use it to
             // find and clear this thread's slot. A thread whose slot stopProcess released before it
             // ran has nothing to do.
-            int currentThreadCount = Array.IndexOf(trThread, Thread.CurrentThread);
-            if (currentThreadCount < 0) return;
+            int threadSlot = Array.IndexOf(trThread, Thread.CurrentThread);
+            if (threadSlot < 0) return;
             PingAdd = (string) arg;
 
             try{ /* This is a try-catch-finally block; each hop is pinged with an increasing ttl
@@ -726,18 +726,18 @@ namespace NetworkUtilityDLL
                 status = false;
                 // A failure is reported only while this thread still holds its slot or a report is
                 // running. A thread whose slot has been cleared stays silent.
-                if (trThread[currentThreadCount] != null | showRep){
+                if (trThread[threadSlot] != null | showRep){
                     Status = "Failed to TraceRoute to server: " + PingAdd + "\r\nInvalid host or " + e.Message + "\r\n";
                     CStatusInfoEventArgs statInfo = new CStatusInfoEventArgs(Status, status, Type.TYPE_TRACEROUTE);
                     OnStatusChange(this, statInfo);
-                    trThread[currentThreadCount] = null;
+                    trThread[threadSlot] = null;
                     // The slot is cleared before Abort. The ThreadAbortException then runs the
                     // finally block, which finds the slot null and does not abort a second time.
                     Thread.CurrentThread.Abort();
                 }
             }finally{
-                if (trThread[currentThreadCount] != null){
-                    trThread[currentThreadCount] = null;
+                if (trThread[threadSlot] != null){
+                    trThread[threadSlot] = null;
                     // On a normal finish the slot is still set. Clearing it marks the trace as
                     // finished, so stopProcess neither aborts it nor reports "TraceRoute aborted".
                     // The thread then aborts itself.
@@ -758,14 +758,14 @@ namespace NetworkUtilityDLL
             string Status = "";
             string strResult = "\r\n";
             bool status = false;
-            string strToPingAddress,strCPUinfo;
+            string strToPingAddress,strSystemInfo;
             // The slot is the one that holds this thread, and its port is in the same slot of
             // connectPort. The catch and finally blocks use it to clear this thread's slot in
             // connectThread. A thread whose slot stopProcess released before it ran has nothing
             // to do.
-            int currentThreadCount = Array.IndexOf(connectThread, Thread.CurrentThread);
-            if (currentThreadCount < 0) return;
-            int port = connectPort[currentThreadCount];
+            int threadSlot = Array.IndexOf(connectThread, Thread.CurrentThread);
+            if (threadSlot < 0) return;
+            int port = connectPort[threadSlot];
             TcpClient tcpClient = null;
             NetworkStream networkStream = null;
             StreamWriter streamWriter = null;
@@ -790,20 +790,20 @@ namespace NetworkUtilityDLL
                     // system info as UTF-8 text.
                     streamWriter = new StreamWriter(networkStream);
                     Status += "Sending system info:\n\n";
-                    strCPUinfo = getSystemInfo();
-                    Status += strCPUinfo;
+                    strSystemInfo = getSystemInfo();
+                    Status += strSystemInfo;
 
                     // Flush is needed here because the finally block closes tcpClient before
                     // streamWriter, so any text still buffered in the writer would never reach the
                     // socket.
-                    streamWriter.Write(strCPUinfo);
+                    streamWriter.Write(strSystemInfo);
                     streamWriter.Flush();
                 }
             }catch (Exception e){
                 status = false;
                 // A failure is reported only while this thread still holds its slot or a report is
                 // running. A thread whose slot has been cleared stays silent.
-                if ((connectThread[currentThreadCount] != null || showRep) && Thread.CurrentThread.IsAlive){
+                if ((connectThread[threadSlot] != null || showRep) && Thread.CurrentThread.IsAlive){
            
                     /*the connection failed,
                     resulting in a boolean flip switch to false, indicating the client the connection
@@ -814,7 +814,7 @@ namespace NetworkUtilityDLL
                     Status += "\n Could not send system info.\n";
                     CStatusInfoEventArgs statInfo = new CStatusInfoEventArgs(Status, status, Type.TYPE_CONNECT);
                     OnStatusChange(this, statInfo);
-                    connectThread[currentThreadCount] = null; //the thread is done, release its slot.
+                    connectThread[threadSlot] = null; //the thread is done, release its slot.
                     Thread.CurrentThread.Abort();//Stop de thread.
                 }
             }finally{ //will enact whether clause in try or catch block got executed, clean up the socket connection .
@@ -835,11 +835,11 @@ namespace NetworkUtilityDLL
                 // The success report is sent only from here, after the sockets are closed. It is
                 // sent only when the connection worked and the slot is still held; clearing the
                 // slot before Abort keeps the message from being sent twice.
-                if (connectThread[currentThreadCount] != null && status){
+                if (connectThread[threadSlot] != null && status){
                     Status += "\n System Info sent.\n\n";
                     CStatusInfoEventArgs statInfo = new CStatusInfoEventArgs(Status, status, Type.TYPE_CONNECT);
                     OnStatusChange(this, statInfo);
-                    connectThread[currentThreadCount] = null;
+                    connectThread[threadSlot] = null;
                     Thread.CurrentThread.Abort();
                 }
                 GC.Collect();//Do the garbage.
@@ -996,16 +996,10 @@ namespace NetworkUtilityDLL
         public string getDateTime()
         {
             string nLine = "\r\n", strDate, strTime;
-            int second;
             string strDateTime = "";
 
             try{
                 DateTime currentTime = DateTime.Now;
-                second = currentTime.Second;
-                if (second != currentTime.Second)
-                {
-                    second = currentTime.Second;
-                }
 
                 // "T" and "D" are the long time and long date patterns of the current culture, so
                 // the text sent depends on the local settings.

@@ -39,18 +39,18 @@ namespace NetworkUtilityDLL
         /// GetCurrentPositions must run first. Stored as double so 500 / 400 gives 1.25 rather than
         /// 1.
         /// </summary>
-        private double intReferenceHeight;
-        private double intReferenceWidth;
+        private double dblReferenceHeight;
+        private double dblReferenceWidth;
 
         /// <summary>
         /// Ratio of the current form height to the recorded height; it scales Top, Height and font
         /// size.
         /// </summary>
-        private double dblXMultiplier;
+        private double dblHeightMultiplier;
         /// <summary>
         /// Ratio of the current form width to the recorded width; it scales Left and Width.
         /// </summary>
-        private double dblYMultiplier;
+        private double dblWidthMultiplier;
 
         ScreenObject[] ObjectList = new ScreenObject[5];
 
@@ -67,8 +67,8 @@ namespace NetworkUtilityDLL
                 int intObjectNumber = 0;
 
                 /* Calulate the multipliers */
-                dblXMultiplier = (frm.Height / intReferenceHeight);
-                dblYMultiplier = (frm.Width / intReferenceWidth);
+                dblHeightMultiplier = (frm.Height / dblReferenceHeight);
+                dblWidthMultiplier = (frm.Width / dblReferenceWidth);
 
                 // One pass over the form gives each control the slot recorded in the same order.
                 // The form is walked once, so controls removed since the recording never start
@@ -118,10 +118,10 @@ namespace NetworkUtilityDLL
                 }
 
                 /* Capturing current heights */
-                intReferenceHeight = frm.Height;
+                dblReferenceHeight = frm.Height;
 
                 /* Capturing current widths */
-                intReferenceWidth = frm.Width;
+                dblReferenceWidth = frm.Width;
             }
             catch (Exception e)
             {
@@ -238,15 +238,15 @@ namespace NetworkUtilityDLL
                         // Sizes are computed from the recorded originals, not the current values,
                         // so repeated resizes do not compound rounding. For example, a width
                         // recorded as 100 on a form widened from 600 to 900 becomes 150.
-                        CurrentObject.Left = (int)(ObjectList[intObjectNumber].Left * dblYMultiplier);
-                        CurrentObject.Width = (int)(ObjectList[intObjectNumber].Width * dblYMultiplier);
-                        CurrentObject.Height = (int)(ObjectList[intObjectNumber].Height * dblXMultiplier);
-                        CurrentObject.Top = (int)(ObjectList[intObjectNumber].Top * dblXMultiplier);
+                        CurrentObject.Left = (int)(ObjectList[intObjectNumber].Left * dblWidthMultiplier);
+                        CurrentObject.Width = (int)(ObjectList[intObjectNumber].Width * dblWidthMultiplier);
+                        CurrentObject.Height = (int)(ObjectList[intObjectNumber].Height * dblHeightMultiplier);
+                        CurrentObject.Top = (int)(ObjectList[intObjectNumber].Top * dblHeightMultiplier);
                         // The font scales by the height ratio only. TextSize was truncated to an
                         // int when recorded, so 9.75 is stored as 9. With a ratio of 1.25, a
                         // recorded size of 10 becomes 12.5. The style and unit of the current font
                         // are kept.
-                        CurrentObject.Font = new System.Drawing.Font(CurrentObject.Font.FontFamily, (float)(ObjectList[intObjectNumber].TextSize * dblXMultiplier), CurrentObject.Font.Style, CurrentObject.Font.Unit, 0);
+                        CurrentObject.Font = new System.Drawing.Font(CurrentObject.Font.FontFamily, (float)(ObjectList[intObjectNumber].TextSize * dblHeightMultiplier), CurrentObject.Font.Style, CurrentObject.Font.Unit, 0);
                         intObjectNumber += 1;
 
                         foreach (Control tempControl in CurrentObject.Controls)
@@ -261,11 +261,11 @@ namespace NetworkUtilityDLL
 
                     if (CurrentObject.Name.ToString() != "xpPanelGroup1")
                     {
-                        CurrentObject.Left = (int)(ObjectList[intObjectNumber].Left * dblYMultiplier);
-                        CurrentObject.Width = (int)(ObjectList[intObjectNumber].Width * dblYMultiplier);
-                        CurrentObject.Height = (int)(ObjectList[intObjectNumber].Height * dblXMultiplier);
-                        CurrentObject.Top = (int)(ObjectList[intObjectNumber].Top * dblXMultiplier);
-                        CurrentObject.Font = new System.Drawing.Font(CurrentObject.Font.FontFamily, (float)(ObjectList[intObjectNumber].TextSize * dblXMultiplier), CurrentObject.Font.Style, CurrentObject.Font.Unit, 0);
+                        CurrentObject.Left = (int)(ObjectList[intObjectNumber].Left * dblWidthMultiplier);
+                        CurrentObject.Width = (int)(ObjectList[intObjectNumber].Width * dblWidthMultiplier);
+                        CurrentObject.Height = (int)(ObjectList[intObjectNumber].Height * dblHeightMultiplier);
+                        CurrentObject.Top = (int)(ObjectList[intObjectNumber].Top * dblHeightMultiplier);
+                        CurrentObject.Font = new System.Drawing.Font(CurrentObject.Font.FontFamily, (float)(ObjectList[intObjectNumber].TextSize * dblHeightMultiplier), CurrentObject.Font.Style, CurrentObject.Font.Unit, 0);
                         intObjectNumber += 1;
                     }
                 }
