@@ -107,15 +107,15 @@ namespace WizardConfigurations
             try
             {
                
-                string strRecIDType = "";                
+                string strAllTransactionTypes = "";                
                 string strDefaultTransactionTypes =  "";
 
-                strRecIDType = ConnectingtoDDP.GetALLTransactionTypes("0");
+                strAllTransactionTypes = ConnectingtoDDP.GetALLTransactionTypes("0");
                
                 strDefaultTransactionTypes = ConnectingtoDDP.GetDefaultTransactionTypes("0");
 
                 //Check whether data is retrieved from PriceLink API
-                if (strRecIDType == string.Empty  || strDefaultTransactionTypes == string.Empty)
+                if (strAllTransactionTypes == string.Empty  || strDefaultTransactionTypes == string.Empty)
                 {
                     LaunchScreen.dataDriverCheck = true;
                 }
@@ -124,20 +124,19 @@ namespace WizardConfigurations
                  // segment order is not the call order. The string needs at least seven
                  // '#'-separated segments. With fewer, or none at all, the exception ends every
                  // parse after it, including the defaults, and the data counts as not retrieved.
-                 string[] arrRecIDType_1 = strRecIDType.Split('#');
+                 string[] arrTransactionTypes = strAllTransactionTypes.Split('#');
 
-                getSecIDType(arrRecIDType_1[1]);
-                getRecIDType(arrRecIDType_1[0]);
-                getTransNames(arrRecIDType_1[2]);
-                getAccessTypes(arrRecIDType_1[3]);
-                getSlotTypes(arrRecIDType_1[4]);
-                getYellowKeys(arrRecIDType_1[5]);
-                getLoadIndicators(arrRecIDType_1[6]);
+                getSecIDType(arrTransactionTypes[1]);
+                getRecIDType(arrTransactionTypes[0]);
+                getTransNames(arrTransactionTypes[2]);
+                getAccessTypes(arrTransactionTypes[3]);
+                getSlotTypes(arrTransactionTypes[4]);
+                getYellowKeys(arrTransactionTypes[5]);
+                getLoadIndicators(arrTransactionTypes[6]);
                 getRecSecDefaults(strDefaultTransactionTypes);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string msg = ex.Message;
                 LaunchScreen.dataDriverCheck = true;
             }
 
@@ -162,9 +161,8 @@ namespace WizardConfigurations
                excelName = excelName.ToUpper();
                return excelName;
            }
-           catch (Exception ex)
+           catch (Exception)
            {
-               string msg = ex.Message;
                return null;
            }
        }
@@ -217,14 +215,7 @@ namespace WizardConfigurations
 
                 // Unlike the other lists, the values here sit in the third ':'-separated field,
                 // not the second.
-                string[] arrSec = arrRecID[2].Split(';');
-
-
-                arrRecIDType = new string[arrSec.Length];
-
-                // This replaces the array allocated on the line above, so the stored array is the
-                // split result itself.
-                arrRecIDType = arrSec;
+                arrRecIDType = arrRecID[2].Split(';');
             }
             catch (Exception ex)
             {
