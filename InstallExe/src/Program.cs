@@ -32,7 +32,7 @@ namespace InstallExe
                 // The log file sits beside the executable and is overwritten on each run, since
                 // the writer is created without append.
                 StreamWriter writeLog = new StreamWriter(libCodePath + "InstallExe.txt");
-                object[] strlist = { "11.0", "12.0", "14.0" };
+                string[] strlist = { "11.0", "12.0", "14.0" };
 
                 try
                 {
@@ -42,21 +42,21 @@ namespace InstallExe
                     for (int i = 0; i < strlist.Count(); i++)
                     {
                        writeLog.WriteLine(DateTime.Now);
-                       writeLog.WriteLine("Checking Registry key:" + officeVersionList + "\\" + strlist[i].ToString() + strKey);
+                       writeLog.WriteLine("Checking Registry key:" + officeVersionList + "\\" + strlist[i] + strKey);
                         // Resets the shared 20-slot array before each version is checked.
                         objExistingKeys = Enumerable.Repeat(String.Empty, 20).ToArray();
                         // GetValue returns the given default "EXISTS" when the Options value is
                         // missing, so the block runs only when that value is absent. If the whole
                         // key is missing, GetValue returns null and the block is skipped.
-                        if ((String)Registry.GetValue(officeVersionList + "\\" + strlist[i].ToString() + strKey, "Options", "EXISTS") == "EXISTS")
+                        if ((String)Registry.GetValue(officeVersionList + "\\" + strlist[i] + strKey, "Options", "EXISTS") == "EXISTS")
                         {
                             writeLog.WriteLine(DateTime.Now);
-                            writeLog.WriteLine("Key Exists:" + officeVersionList + "\\" + strlist[i].ToString() + strKey);
+                            writeLog.WriteLine("Key Exists:" + officeVersionList + "\\" + strlist[i] + strKey);
                             try
                             {
                                 // Any failure while opening the key or deleting a value is logged
                                 // here. The loop then moves on to the next office version.
-                                using (RegistryKey ExcelOptions = officeVersionList.OpenSubKey(strlist[i].ToString(), true).OpenSubKey("Excel", true).OpenSubKey("Options", true))
+                                using (RegistryKey ExcelOptions = officeVersionList.OpenSubKey(strlist[i], true).OpenSubKey("Excel", true).OpenSubKey("Options", true))
                                 {
                                     foreach (var item in ExcelOptions.GetValueNames())
                                     {
@@ -117,13 +117,12 @@ namespace InstallExe
                 string path = Assembly.GetExecutingAssembly().CodeBase;
                 string libCodePath = Path.GetDirectoryName(path);
                 libCodePath = libCodePath.Replace("file:", "").TrimStart('\\');
-                string filePath = libCodePath;
                 int iCnt = 0;
                 try
                 {
 
-                    RegistryKey localEnv = Registry.LocalMachine.OpenSubKey("Software").OpenSubKey("Microsoft").OpenSubKey("Windows").OpenSubKey("CurrentVersion").OpenSubKey("App Paths").OpenSubKey("excel.exe");
-                    string strVersionFolder = localEnv.GetValue("Path").ToString();
+                    RegistryKey excelAppPath = Registry.LocalMachine.OpenSubKey("Software").OpenSubKey("Microsoft").OpenSubKey("Windows").OpenSubKey("CurrentVersion").OpenSubKey("App Paths").OpenSubKey("excel.exe");
+                    string strVersionFolder = excelAppPath.GetValue("Path").ToString();
                     strVersionFolder = strVersionFolder.TrimEnd('\\');
                     // If the path has no \Office segment, IndexOf returns -1 and Substring throws,
                     // which the catch logs. For a path ending in \Office12\ the steps
@@ -149,12 +148,11 @@ namespace InstallExe
                             // OPEN1, OPEN2 and so on.
                             if (iCnt == 0)
                             {
-                                officeKey.SetValue("OPEN", filePath + @"\plink.xla");
+                                officeKey.SetValue("OPEN", libCodePath + @"\plink.xla");
                             }
                             else
                             {
-                                string strValue = "OPEN" + iCnt;
-                                officeKey.SetValue(strValue, filePath + @"\plink.xla");
+                                officeKey.SetValue("OPEN" + iCnt, libCodePath + @"\plink.xla");
 
                             }
                         }
@@ -171,12 +169,11 @@ namespace InstallExe
                             }
                             if (iCnt == 0)
                             {
-                                officeKey.SetValue("OPEN", filePath + @"\plink.xla");
+                                officeKey.SetValue("OPEN", libCodePath + @"\plink.xla");
                             }
                             else
                             {
-                                string strValue = "OPEN" + iCnt;
-                                officeKey.SetValue(strValue, filePath + @"\plink.xla");
+                                officeKey.SetValue("OPEN" + iCnt, libCodePath + @"\plink.xla");
 
                             }
                         }
@@ -190,17 +187,16 @@ namespace InstallExe
                             {
                                 if (officeKey.GetValue(iCnt == 0 ? "OPEN" : "OPEN" + iCnt) != null)
                                 {
-                                    iCnt++;;
+                                    iCnt++;
                                 }
                             }
                             if (iCnt == 0)
                             {
-                                officeKey.SetValue("OPEN", filePath + @"\plink.xla");
+                                officeKey.SetValue("OPEN", libCodePath + @"\plink.xla");
                             }
                             else
                             {
-                                string strValue = "OPEN" + iCnt;
-                                officeKey.SetValue(strValue, filePath + @"\plink.xla");
+                                officeKey.SetValue("OPEN" + iCnt, libCodePath + @"\plink.xla");
                                 
                             }
                         }

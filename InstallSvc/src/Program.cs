@@ -51,21 +51,20 @@ namespace InstallSvc
                 svc_process.StartInfo.ErrorDialog = true;
                 svc_process.Start();
                 svc_process.WaitForExit();
-                string strError = string.Empty;
 
                 // sc.exe reports a failure on standard output with a non-zero exit code, so both
                 // outputs reach the log when either shows a failure.
-                strError = svc_process.StandardError.ReadToEnd();
+                string strError = svc_process.StandardError.ReadToEnd();
                 string strOutput = svc_process.StandardOutput.ReadToEnd();
 
                 svc_process.WaitForExit();
 
                 if (strError != string.Empty || svc_process.ExitCode != 0)
                 {
-                    System.IO.StreamWriter file1 = new System.IO.StreamWriter(strLogPath + "Installsvc.txt", true);
-                    file1.Write(DateTime.Now);
-                    file1.Write("Service Install error--" + strError + strOutput + "\n");
-                    file1.Close();
+                    System.IO.StreamWriter logFile = new System.IO.StreamWriter(strLogPath + "Installsvc.txt", true);
+                    logFile.Write(DateTime.Now);
+                    logFile.Write("Service Install error--" + strError + strOutput + "\n");
+                    logFile.Close();
                     return;
                 }
 
@@ -74,10 +73,10 @@ namespace InstallSvc
             {
                 // strLogPath stays empty if the failure happens before it is set, so the log then
                 // lands in the working directory.
-                System.IO.StreamWriter file1 = new System.IO.StreamWriter(strLogPath + "Installsvc.txt", true);
-                file1.Write(DateTime.Now);
-                file1.Write("Service Install error--" + ex.Message + "--" + ex.StackTrace + "--" + ex.Source + "\n");
-                file1.Close();
+                System.IO.StreamWriter logFile = new System.IO.StreamWriter(strLogPath + "Installsvc.txt", true);
+                logFile.Write(DateTime.Now);
+                logFile.Write("Service Install error--" + ex.Message + "--" + ex.StackTrace + "--" + ex.Source + "\n");
+                logFile.Close();
             }
         }
     }
